@@ -10,6 +10,7 @@
 using System;
 using System.Collections.Generic;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Android.Support.V7.Widget.Util {
 	// Metadata.xml XPath class reference: path="/api/package[@name='android.support.v7.widget.util']/class[@name='SortedListAdapterCallback']"

@@ -1,0 +1,30 @@
+/*
+ * Binds the Java recycler view and its nested Adapter. A C# adapter subclass gets its Java peer
+ * from the protected parameterless constructor; Java objects are wrapped by handle.
+ */
+using System;
+using Android.Runtime;
+
+namespace Android.Support.V7.Widget {
+	// Metadata.xml XPath class reference: path="/api/package[@name='android.support.v7.widget']/class[@name='RecyclerView']"
+	[global::Android.Runtime.Register ("android/support/v7/widget/RecyclerView", DoNotGenerateAcw=true)]
+	public class RecyclerView : global::Java.Lang.Object {
+
+		protected RecyclerView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+
+		// Metadata.xml XPath class reference: path="/api/package[@name='android.support.v7.widget']/class[@name='RecyclerView.Adapter']"
+		[global::Android.Runtime.Register ("android/support/v7/widget/RecyclerView$Adapter", DoNotGenerateAcw=true)]
+		public class Adapter : global::Java.Lang.Object {
+
+			protected Adapter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+			{
+			}
+
+			protected Adapter ()
+			{
+			}
+		}
+	}
+}
