@@ -15,6 +15,18 @@ namespace Example {
 
 	class MyCallback : SortedListAdapterCallback {
 		public MyCallback (RecyclerView.Adapter adapter) : base (adapter) {}
+
+		public override void OnInserted (int position, int count)
+		{
+			Console.WriteLine ($"  C# OnInserted ({position}, {count}) ran");
+			base.OnInserted (position, count);
+		}
+
+		public override void OnMoved (int fromPosition, int toPosition)
+		{
+			Console.WriteLine ($"  C# OnMoved ({fromPosition}, {toPosition}) ran");
+			base.OnMoved (fromPosition, toPosition);
+		}
 	}
 
 	static class Program {
@@ -31,12 +43,31 @@ namespace Example {
 			// Job 2: a C# callback around a C# adapter tells the Java adapter of each change.
 			var adapter = new MyAdapter ();
 			var callback = new MyCallback (adapter);
+			Console.WriteLine ("Job 2: OnInserted (0, 2), OnChanged (1, 3), OnMoved (4, 1), OnRemoved (2, 1) on a C# callback");
 			callback.OnInserted (0, 2);
 			callback.OnChanged (1, 3);
 			callback.OnMoved (4, 1);
 			callback.OnRemoved (2, 1);
-			Show ("Job 2: OnInserted (0, 2), OnChanged (1, 3), OnMoved (4, 1), OnRemoved (2, 1) on a C# callback", adapter.Handle);
+			Show ("  and the Java adapter:", adapter.Handle);
 			Console.WriteLine ("  a callback with a null adapter has handle @" + new MyCallback (null).Handle);
+
+			// Job 3: Java calls the C# callback; its overrides run, and their base calls reach Java.
+			int before = JavaVM.Calls.Count;
+			Console.WriteLine ("Job 3: Java calls onInserted (5, 3) and onMoved (6, 0) on the C# callback");
+			JavaVM.Call (callback.Handle, "onInserted", "(II)V", 5, 3);
+			JavaVM.Call (callback.Handle, "onMoved", "(II)V", 6, 0);
+			foreach (var call in JavaVM.Calls.Skip (before))
+				Console.WriteLine ("  Java received " + call);
+
+			// Job 4: a callback made in Java, around a Java adapter, wrapped and called from C#.
+			var javaAdapter = JavaVM.New ("android/support/v7/widget/RecyclerView$Adapter", "()V");
+			var made = JavaVM.New ("android/support/v7/widget/util/SortedListAdapterCallback", "(Landroid/support/v7/widget/RecyclerView$Adapter;)V", javaAdapter);
+			var wrapped = Java.Lang.Object.GetObject<SortedListAdapterCallback> (made, JniHandleOwnership.DoNotTransfer);
+			wrapped.OnInserted (7, 1);
+			wrapped.OnChanged (8, 2);
+			wrapped.OnMoved (9, 3);
+			wrapped.OnRemoved (1, 4);
+			Show ("Job 4: a Java callback wrapped as " + wrapped.GetType ().Name + ", OnInserted (7, 1), OnChanged (8, 2), OnMoved (9, 3), OnRemoved (1, 4)", javaAdapter);
 		}
 	}
 }

@@ -19,7 +19,15 @@ namespace Tests {
 	}
 
 	class MyCallback : SortedListAdapterCallback {
+		public readonly System.Collections.Generic.List<string> Ran = new System.Collections.Generic.List<string> ();
+
 		public MyCallback (RecyclerView.Adapter adapter) : base (adapter) {}
+
+		public override void OnMoved (int fromPosition, int toPosition)
+		{
+			Ran.Add ($"OnMoved ({fromPosition}, {toPosition})");
+			base.OnMoved (fromPosition, toPosition);
+		}
 	}
 
 	public class JobTests {
@@ -47,6 +55,29 @@ namespace Tests {
 			callback.OnRemoved (2, 1);
 			Assert.Equal (new [] { "notifyItemRangeInserted (0, 2)", "notifyItemRangeChanged (1, 3)", "notifyItemMoved (4, 1)", "notifyItemRangeRemoved (2, 1)" }, Received (adapter.Handle));
 			Assert.NotEqual (IntPtr.Zero, new MyCallback (null).Handle);
+		}
+
+		[Fact]
+		public void Job3_JavaCallRunsTheOverrideAndItsBase ()
+		{
+			var adapter = new MyAdapter ();
+			var callback = new MyCallback (adapter);
+			JavaVM.Call (callback.Handle, "onMoved", "(II)V", 5, 2);
+			JavaVM.Call (callback.Handle, "onRemoved", "(II)V", 3, 1);
+			Assert.Equal (new [] { "OnMoved (5, 2)" }, callback.Ran);
+			Assert.Equal (new [] { "notifyItemMoved (5, 2)", "notifyItemRangeRemoved (3, 1)" }, Received (adapter.Handle));
+		}
+
+		[Fact]
+		public void Job4_WrappedJavaCallbackReachesTheJavaObject ()
+		{
+			var adapter = JavaVM.New ("android/support/v7/widget/RecyclerView$Adapter", "()V");
+			var handle = JavaVM.New ("android/support/v7/widget/util/SortedListAdapterCallback", "(Landroid/support/v7/widget/RecyclerView$Adapter;)V", adapter);
+			var callback = Java.Lang.Object.GetObject<SortedListAdapterCallback> (handle, JniHandleOwnership.DoNotTransfer);
+			callback.OnMoved (1, 6);
+			callback.OnChanged (2, 4);
+			Assert.Equal ("SortedListAdapterCallbackInvoker", callback.GetType ().Name);
+			Assert.Equal (new [] { "notifyItemMoved (1, 6)", "notifyItemRangeChanged (2, 4)" }, Received (adapter));
 		}
 	}
 }

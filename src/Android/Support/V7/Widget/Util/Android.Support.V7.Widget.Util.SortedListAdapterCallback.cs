@@ -114,6 +114,7 @@ namespace Android.Support.V7.Widget.Util {
 
 		static IntPtr id_onChanged_II;
 		// Metadata.xml XPath method reference: path="/api/package[@name='android.support.v7.widget.util']/class[@name='SortedListAdapterCallback']/method[@name='onChanged' and count(parameter)=2 and parameter[1][@type='int'] and parameter[2][@type='int']]"
+		[Register ("onChanged", "(II)V", "GetOnChanged_IIHandler")]
 		public override unsafe void OnChanged (int position, int count)
 		{
 			// The method ID is resolved on first call and cached for all instances.
@@ -159,6 +160,7 @@ namespace Android.Support.V7.Widget.Util {
 
 		static IntPtr id_onInserted_II;
 		// Metadata.xml XPath method reference: path="/api/package[@name='android.support.v7.widget.util']/class[@name='SortedListAdapterCallback']/method[@name='onInserted' and count(parameter)=2 and parameter[1][@type='int'] and parameter[2][@type='int']]"
+		[Register ("onInserted", "(II)V", "GetOnInserted_IIHandler")]
 		public override unsafe void OnInserted (int position, int count)
 		{
 			// Resolved once and cached, like the other method IDs in this class.
@@ -203,6 +205,7 @@ namespace Android.Support.V7.Widget.Util {
 
 		static IntPtr id_onMoved_II;
 		// Metadata.xml XPath method reference: path="/api/package[@name='android.support.v7.widget.util']/class[@name='SortedListAdapterCallback']/method[@name='onMoved' and count(parameter)=2 and parameter[1][@type='int'] and parameter[2][@type='int']]"
+		[Register ("onMoved", "(II)V", "GetOnMoved_IIHandler")]
 		public override unsafe void OnMoved (int fromPosition, int toPosition)
 		{
 			if (id_onMoved_II == IntPtr.Zero)
@@ -246,6 +249,7 @@ namespace Android.Support.V7.Widget.Util {
 
 		static IntPtr id_onRemoved_II;
 		// Metadata.xml XPath method reference: path="/api/package[@name='android.support.v7.widget.util']/class[@name='SortedListAdapterCallback']/method[@name='onRemoved' and count(parameter)=2 and parameter[1][@type='int'] and parameter[2][@type='int']]"
+		[Register ("onRemoved", "(II)V", "GetOnRemoved_IIHandler")]
 		public override unsafe void OnRemoved (int position, int count)
 		{
 			if (id_onRemoved_II == IntPtr.Zero)
