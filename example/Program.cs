@@ -5,7 +5,10 @@
 using System;
 using System.Linq;
 using Android.Runtime;
+using Android.Views;
+using Android.Graphics;
 using Android.Support.V7.Widget;
+using Android.Support.V7.Widget.Helper;
 using Android.Support.V7.Widget.Util;
 
 namespace Example {
@@ -29,7 +32,22 @@ namespace Example {
 		}
 	}
 
+	class MyUtil : Java.Lang.Object, IItemTouchUIUtil {
+		static void Ran (string method, params object[] args) => Console.WriteLine ($"  C# {method} ({string.Join (", ", args.Select (Program.Of))}) ran");
+		public void ClearView (View view) => Ran ("ClearView", view);
+		public void OnSelected (View view) => Ran ("OnSelected", view);
+		public void OnDraw (Canvas c, RecyclerView recyclerView, View view, float dX, float dY, int actionState, bool isCurrentlyActive) =>
+			Ran ("OnDraw", c, recyclerView, view, dX, dY, actionState, isCurrentlyActive);
+		public void OnDrawOver (Canvas c, RecyclerView recyclerView, View view, float dX, float dY, int actionState, bool isCurrentlyActive) =>
+			Ran ("OnDrawOver", c, recyclerView, view, dX, dY, actionState, isCurrentlyActive);
+	}
+
 	static class Program {
+
+		internal static string Of (object value)
+		{
+			return value is Java.Lang.Object o ? o.GetType ().Name + " @" + o.Handle : value?.ToString () ?? "null";
+		}
 
 		static void Show (string title, IntPtr self)
 		{
@@ -40,6 +58,7 @@ namespace Example {
 
 		static void Main ()
 		{
+			System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 			// Job 2: a C# callback around a C# adapter tells the Java adapter of each change.
 			var adapter = new MyAdapter ();
 			var callback = new MyCallback (adapter);
@@ -68,6 +87,26 @@ namespace Example {
 			wrapped.OnMoved (9, 3);
 			wrapped.OnRemoved (1, 4);
 			Show ("Job 4: a Java callback wrapped as " + wrapped.GetType ().Name + ", OnInserted (7, 1), OnChanged (8, 2), OnMoved (9, 3), OnRemoved (1, 4)", javaAdapter);
+
+			// Job 5: a Java ItemTouchUIUtil wrapped and called from C#.
+			var canvas = new Canvas ();
+			var view = new View ();
+			var recyclerView = Java.Lang.Object.GetObject<RecyclerView> (JavaVM.New ("android/support/v7/widget/RecyclerView", "()V"), JniHandleOwnership.DoNotTransfer);
+			var util = Java.Lang.Object.GetObject<IItemTouchUIUtil> (JavaVM.New ("android/support/v7/widget/helper/ItemTouchUIUtilImpl", "()V"), JniHandleOwnership.DoNotTransfer);
+			util.OnSelected (view);
+			util.OnDraw (canvas, recyclerView, view, 1.5f, -2f, 2, true);
+			util.OnDrawOver (canvas, null, view, 0.25f, 4f, 1, false);
+			util.ClearView (view);
+			Show ($"Job 5: a Java ItemTouchUIUtil wrapped as {util.GetType ().Name}, called with {Of (canvas)}, {Of (recyclerView)} (then null), {Of (view)}", util.Handle);
+
+			// Job 6: Java calls a C# IItemTouchUIUtil.
+			const string draw = "(Landroid/graphics/Canvas;Landroid/support/v7/widget/RecyclerView;Landroid/view/View;FFIZ)V";
+			var mine = new MyUtil ();
+			Console.WriteLine ("Job 6: Java calls a C# ItemTouchUIUtil");
+			JavaVM.Call (mine.Handle, "onSelected", "(Landroid/view/View;)V", view.Handle);
+			JavaVM.Call (mine.Handle, "onDraw", draw, canvas.Handle, recyclerView.Handle, view.Handle, 3f, 0.5f, 1, true);
+			JavaVM.Call (mine.Handle, "onDrawOver", draw, canvas.Handle, IntPtr.Zero, view.Handle, -1f, 2.5f, 0, false);
+			JavaVM.Call (mine.Handle, "clearView", "(Landroid/view/View;)V", view.Handle);
 		}
 	}
 }

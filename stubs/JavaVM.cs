@@ -1,8 +1,6 @@
 /*
- * Stand-in for the Android runtime and its Java VM: the Java side. Objects, classes and method ids
- * live behind IntPtr handles; classes have a super class and methods keyed by name and signature.
- * It holds the Java classes of the widget library that the binding calls, makes the Java peers of
- * managed subclasses, and records the calls that the Java objects received, in order.
+ * Stand-in for the Android runtime and its Java VM: the Java side. Objects, classes and methods
+ * behind IntPtr handles, the widget library's Java classes, and the Java peers of managed types.
  */
 using System;
 using System.Collections.Generic;
@@ -12,9 +10,7 @@ using System.Reflection;
 
 namespace Android.Runtime {
 
-	/// <summary>
-	/// A call that a Java object of the widget library received, with the arguments it was given.
-	/// </summary>
+	// A call that a Java object of the widget library received.
 	public sealed record JavaCall (IntPtr Self, string Method, object[] Args) {
 		public override string ToString ()
 		{
@@ -46,9 +42,6 @@ namespace Android.Runtime {
 			public Dictionary<string, object> Fields = new Dictionary<string, object> ();
 		}
 
-		/// <summary>
-		/// What the Java objects of the widget library received, in order.
-		/// </summary>
 		public static readonly List<JavaCall> Calls = new List<JavaCall> ();
 
 		internal static readonly Dictionary<IntPtr, global::Java.Lang.Object> peers = new Dictionary<IntPtr, global::Java.Lang.Object> ();
@@ -95,9 +88,7 @@ namespace Android.Runtime {
 			return new JavaMethod (name, "(II)V", (self, a) => Call ((IntPtr) Get<JavaObject> (self).Fields ["mAdapter"], notify, "(II)V", a));
 		}
 
-		/// <summary>
-		/// Java code's <c>new</c>: makes an object of the named class and runs its constructor.
-		/// </summary>
+		// Java code's new.
 		public static IntPtr New (string className, string signature, params object[] args)
 		{
 			var self = Handle (new JavaObject { Class = FindClass (className) });
@@ -105,9 +96,7 @@ namespace Android.Runtime {
 			return self;
 		}
 
-		/// <summary>
-		/// A virtual call as Java's own code makes it: the method is looked up from the object's class.
-		/// </summary>
+		// A virtual call as Java's own code makes it.
 		public static void Call (IntPtr self, string name, string signature, params object[] args)
 		{
 			Run (Get<JavaObject> (self).Class, self, name, signature, args);
@@ -139,11 +128,7 @@ namespace Android.Runtime {
 			return classes.TryGetValue (name, out var cls) ? cls : throw new TypeLoadException ("java.lang.ClassNotFoundException: " + name);
 		}
 
-		/// <summary>
-		/// The Java class of a managed type: its own registered class, or a peer class made for it
-		/// under its nearest registered base, whose methods named by a Register attribute on the
-		/// type's bases or interfaces lead to the handler that the attribute's connector names.
-		/// </summary>
+		// A managed type's registered class, or a peer class whose Register-named methods lead to their handlers.
 		internal static JavaClass PeerClass (Type type)
 		{
 			var reg = type.GetCustomAttribute<RegisterAttribute> (false);

@@ -1,8 +1,5 @@
 /*
  * Stand-in for the Android runtime and its Java VM: the managed wrappers of Java objects.
- * Java.Lang.Object holds a Java handle and is the peer of managed subclasses; GetObject wraps a
- * handle in its peer, its registered type, T, or the invoker of an interface or abstract T.
- * View and Canvas wrap the Java classes of the same name.
  */
 using System;
 using System.Reflection;

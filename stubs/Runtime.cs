@@ -1,7 +1,5 @@
 /*
  * Stand-in for the Android runtime and its Java VM: the runtime's types that the binding calls.
- * JNIEnv works on the Java side in JavaVM.cs: class, method and object handles, virtual and
- * nonvirtual calls, and Java peers for managed subclasses; TypeManager keeps the registered packages.
  */
 using System;
 using System.Collections.Generic;
@@ -58,19 +56,13 @@ namespace Android.Runtime {
 				TypeManager.packages [packages [i]] = lookups [i];
 		}
 
-		/// <summary>
-		/// The managed name of the "javaType:ManagedName" entry for javaType, or null.
-		/// </summary>
 		public static string LookupTypeMapping (string[] mappings, string javaType)
 		{
 			string prefix = javaType + ":";
 			return mappings.FirstOrDefault (m => m.StartsWith (prefix, StringComparison.Ordinal))?.Substring (prefix.Length);
 		}
 
-		/// <summary>
-		/// Runs RegisterPackages of each loaded assembly not yet seen, as the Android runtime does,
-		/// then asks the converter of the class's package.
-		/// </summary>
+		// Runs RegisterPackages of each new loaded assembly, as the Android runtime does.
 		public static Type GetJavaToManagedType (string className)
 		{
 			foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ())
@@ -110,9 +102,6 @@ namespace Android.Runtime {
 			return self;
 		}
 
-		/// <summary>
-		/// Makes the Java peer of a managed object; FinishCreateInstance runs its constructor.
-		/// </summary>
 		public static IntPtr StartCreateInstance (Type type, string signature, JniArgumentValue* args)
 		{
 			return JavaVM.Handle (new JavaVM.JavaObject { Class = JavaVM.PeerClass (type) });

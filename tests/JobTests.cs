@@ -1,14 +1,16 @@
 /*
- * One short test a job of ../shared/jobs.md, through the binding as a caller uses it, on the
- * stand-in host in stubs/; JavaVM.Calls shows what the Java objects received.
+ * One short test a job of ../shared/jobs.md, on the stand-in host in stubs/.
  */
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Android.Graphics;
 using Android.Runtime;
 using Android.Support.V7.Widget;
 using Android.Support.V7.Widget.Helper;
 using Android.Support.V7.Widget.Util;
+using Android.Views;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -19,7 +21,7 @@ namespace Tests {
 	}
 
 	class MyCallback : SortedListAdapterCallback {
-		public readonly System.Collections.Generic.List<string> Ran = new System.Collections.Generic.List<string> ();
+		public readonly List<string> Ran = new List<string> ();
 
 		public MyCallback (RecyclerView.Adapter adapter) : base (adapter) {}
 
@@ -30,7 +32,21 @@ namespace Tests {
 		}
 	}
 
+	class MyUtil : Java.Lang.Object, IItemTouchUIUtil {
+		public readonly List<object[]> Ran = new List<object[]> ();
+		public void ClearView (View view) => Ran.Add (new object [] { "ClearView", view });
+		public void OnSelected (View view) => Ran.Add (new object [] { "OnSelected", view });
+		public void OnDraw (Canvas c, RecyclerView recyclerView, View view, float dX, float dY, int actionState, bool isCurrentlyActive) =>
+			Ran.Add (new object [] { "OnDraw", c, recyclerView, view, dX, dY, actionState, isCurrentlyActive });
+		public void OnDrawOver (Canvas c, RecyclerView recyclerView, View view, float dX, float dY, int actionState, bool isCurrentlyActive) =>
+			Ran.Add (new object [] { "OnDrawOver", c, recyclerView, view, dX, dY, actionState, isCurrentlyActive });
+	}
+
 	public class JobTests {
+		const string Draw = "(Landroid/graphics/Canvas;Landroid/support/v7/widget/RecyclerView;Landroid/view/View;FFIZ)V";
+		readonly Canvas canvas = new Canvas ();
+		readonly View view = new View ();
+		readonly RecyclerView recyclerView = Java.Lang.Object.GetObject<RecyclerView> (JavaVM.New ("android/support/v7/widget/RecyclerView", "()V"), JniHandleOwnership.DoNotTransfer);
 
 		static string[] Received (IntPtr self)
 		{
@@ -78,6 +94,35 @@ namespace Tests {
 			callback.OnChanged (2, 4);
 			Assert.Equal ("SortedListAdapterCallbackInvoker", callback.GetType ().Name);
 			Assert.Equal (new [] { "notifyItemMoved (1, 6)", "notifyItemRangeChanged (2, 4)" }, Received (adapter));
+		}
+
+		[Fact]
+		public void Job5_WrappedJavaItemTouchUIUtilReceivesEachCall ()
+		{
+			var util = Java.Lang.Object.GetObject<IItemTouchUIUtil> (JavaVM.New ("android/support/v7/widget/helper/ItemTouchUIUtilImpl", "()V"), JniHandleOwnership.DoNotTransfer);
+			util.OnSelected (view);
+			util.OnDraw (canvas, recyclerView, view, 1.5f, -2f, 2, true);
+			util.OnDrawOver (canvas, null, view, 0.25f, 4f, 1, false);
+			util.ClearView (null);
+			string c = "@" + canvas.Handle, r = "@" + recyclerView.Handle, v = "@" + view.Handle;
+			Assert.Equal ("IItemTouchUIUtilInvoker", util.GetType ().Name);
+			Assert.Equal (new [] { $"onSelected ({v})", $"onDraw ({c}, {r}, {v}, 1.5, -2, 2, true)", $"onDrawOver ({c}, null, {v}, 0.25, 4, 1, false)", "clearView (null)" }, Received (util.Handle));
+		}
+
+		[Fact]
+		public void Job6_JavaCallsReachTheCSharpItemTouchUIUtil ()
+		{
+			var util = new MyUtil ();
+			JavaVM.Call (util.Handle, "onSelected", "(Landroid/view/View;)V", view.Handle);
+			JavaVM.Call (util.Handle, "onDraw", Draw, canvas.Handle, recyclerView.Handle, view.Handle, 3f, 0.5f, 1, true);
+			JavaVM.Call (util.Handle, "onDrawOver", Draw, canvas.Handle, IntPtr.Zero, view.Handle, -1f, 2.5f, 0, false);
+			JavaVM.Call (util.Handle, "clearView", "(Landroid/view/View;)V", view.Handle);
+			Assert.Equal (new [] {
+				new object [] { "OnSelected", view },
+				new object [] { "OnDraw", canvas, recyclerView, view, 3f, 0.5f, 1, true },
+				new object [] { "OnDrawOver", canvas, null, view, -1f, 2.5f, 0, false },
+				new object [] { "ClearView", view },
+			}, util.Ran);
 		}
 	}
 }

@@ -6,7 +6,6 @@ using System;
 using Android.Runtime;
 
 namespace Android.Support.V7.Util {
-	// Metadata.xml XPath class reference: path="/api/package[@name='android.support.v7.util']/class[@name='SortedList']"
 	[global::Android.Runtime.Register ("android/support/v7/util/SortedList", DoNotGenerateAcw=true)]
 	public class SortedList : global::Java.Lang.Object {
 
@@ -14,7 +13,6 @@ namespace Android.Support.V7.Util {
 		{
 		}
 
-		// Metadata.xml XPath class reference: path="/api/package[@name='android.support.v7.util']/class[@name='SortedList.Callback']"
 		[global::Android.Runtime.Register ("android/support/v7/util/SortedList$Callback", DoNotGenerateAcw=true)]
 		public abstract class Callback : global::Java.Lang.Object {
 

@@ -6,7 +6,6 @@ using System;
 using Android.Runtime;
 
 namespace Android.Support.V7.Widget {
-	// Metadata.xml XPath class reference: path="/api/package[@name='android.support.v7.widget']/class[@name='RecyclerView']"
 	[global::Android.Runtime.Register ("android/support/v7/widget/RecyclerView", DoNotGenerateAcw=true)]
 	public class RecyclerView : global::Java.Lang.Object {
 
@@ -14,7 +13,6 @@ namespace Android.Support.V7.Widget {
 		{
 		}
 
-		// Metadata.xml XPath class reference: path="/api/package[@name='android.support.v7.widget']/class[@name='RecyclerView.Adapter']"
 		[global::Android.Runtime.Register ("android/support/v7/widget/RecyclerView$Adapter", DoNotGenerateAcw=true)]
 		public class Adapter : global::Java.Lang.Object {
 
