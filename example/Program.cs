@@ -107,6 +107,11 @@ namespace Example {
 			JavaVM.Call (mine.Handle, "onDraw", draw, canvas.Handle, recyclerView.Handle, view.Handle, 3f, 0.5f, 1, true);
 			JavaVM.Call (mine.Handle, "onDrawOver", draw, canvas.Handle, IntPtr.Zero, view.Handle, -1f, 2.5f, 0, false);
 			JavaVM.Call (mine.Handle, "clearView", "(Landroid/view/View;)V", view.Handle);
+
+			// Job 7: the runtime maps a Java BuildConfig object to its managed type by the registrations.
+			var config = Java.Lang.Object.GetObject<Java.Lang.Object> (JavaVM.New ("android/support/v7/recyclerview/BuildConfig", "()V"), JniHandleOwnership.DoNotTransfer);
+			Console.WriteLine ("Job 7: a Java BuildConfig wrapped as " + config.GetType ().FullName);
+			Console.WriteLine ("  android/support/v7/recyclerview/R maps to " + Of (TypeManager.GetJavaToManagedType ("android/support/v7/recyclerview/R")));
 		}
 	}
 }

@@ -124,5 +124,13 @@ namespace Tests {
 				new object [] { "ClearView", view },
 			}, util.Ran);
 		}
+
+		[Fact]
+		public void Job7_RegistrationsMapBuildConfigAndNoOtherName ()
+		{
+			var config = Java.Lang.Object.GetObject<Java.Lang.Object> (JavaVM.New ("android/support/v7/recyclerview/BuildConfig", "()V"), JniHandleOwnership.DoNotTransfer);
+			Assert.IsType<Android.Support.V7.RecyclerView.BuildConfig> (config);
+			Assert.Null (TypeManager.GetJavaToManagedType ("android/support/v7/recyclerview/R"));
+		}
 	}
 }
