@@ -30,12 +30,12 @@ namespace Android.Support.V7.Widget.Helper {
 			JNIEnv.CallVoidMethod (Handle, id, __args);
 		}
 
-		unsafe void CallDraw (ref IntPtr id, string name, global::Android.Graphics.Canvas cValue, global::Android.Support.V7.Widget.RecyclerView recyclerView, global::Android.Views.View view, float dX, float dY, int actionState, bool isCurrentlyActive)
+		unsafe void CallDraw (ref IntPtr id, string name, global::Android.Graphics.Canvas canvas, global::Android.Support.V7.Widget.RecyclerView recyclerView, global::Android.Views.View view, float dX, float dY, int actionState, bool isCurrentlyActive)
 		{
 			if (id == IntPtr.Zero)
 				id = JNIEnv.GetMethodID (class_ref, name, "(Landroid/graphics/Canvas;Landroid/support/v7/widget/RecyclerView;Landroid/view/View;FFIZ)V");
 			JniArgumentValue* __args = stackalloc JniArgumentValue [7];
-			__args [0] = new JniArgumentValue (HandleOf (cValue));
+			__args [0] = new JniArgumentValue (HandleOf (canvas));
 			__args [1] = new JniArgumentValue (HandleOf (recyclerView));
 			__args [2] = new JniArgumentValue (HandleOf (view));
 			__args [3] = new JniArgumentValue (dX);
@@ -71,15 +71,15 @@ namespace Android.Support.V7.Widget.Helper {
 			return JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, IntPtr, IntPtr, float, float, int, bool>) n_OnDraw_Landroid_graphics_Canvas_Landroid_support_v7_widget_RecyclerView_Landroid_view_View_FFIZ);
 		}
 
-		static void n_OnDraw_Landroid_graphics_Canvas_Landroid_support_v7_widget_RecyclerView_Landroid_view_View_FFIZ (IntPtr jnienv, IntPtr native__this, IntPtr native_cValue, IntPtr native_recyclerView, IntPtr native_view, float dX, float dY, int actionState, bool isCurrentlyActive)
+		static void n_OnDraw_Landroid_graphics_Canvas_Landroid_support_v7_widget_RecyclerView_Landroid_view_View_FFIZ (IntPtr jnienv, IntPtr native__this, IntPtr native_canvas, IntPtr native_recyclerView, IntPtr native_view, float dX, float dY, int actionState, bool isCurrentlyActive)
 		{
-			Wrap<IItemTouchUIUtil> (native__this).OnDraw (Wrap<global::Android.Graphics.Canvas> (native_cValue), Wrap<global::Android.Support.V7.Widget.RecyclerView> (native_recyclerView), Wrap<global::Android.Views.View> (native_view), dX, dY, actionState, isCurrentlyActive);
+			Wrap<IItemTouchUIUtil> (native__this).OnDraw (Wrap<global::Android.Graphics.Canvas> (native_canvas), Wrap<global::Android.Support.V7.Widget.RecyclerView> (native_recyclerView), Wrap<global::Android.Views.View> (native_view), dX, dY, actionState, isCurrentlyActive);
 		}
 
 		IntPtr id_onDraw_Landroid_graphics_Canvas_Landroid_support_v7_widget_RecyclerView_Landroid_view_View_FFIZ;
-		public void OnDraw (global::Android.Graphics.Canvas cValue, global::Android.Support.V7.Widget.RecyclerView recyclerView, global::Android.Views.View view, float dX, float dY, int actionState, bool isCurrentlyActive)
+		public void OnDraw (global::Android.Graphics.Canvas canvas, global::Android.Support.V7.Widget.RecyclerView recyclerView, global::Android.Views.View view, float dX, float dY, int actionState, bool isCurrentlyActive)
 		{
-			CallDraw (ref id_onDraw_Landroid_graphics_Canvas_Landroid_support_v7_widget_RecyclerView_Landroid_view_View_FFIZ, "onDraw", cValue, recyclerView, view, dX, dY, actionState, isCurrentlyActive);
+			CallDraw (ref id_onDraw_Landroid_graphics_Canvas_Landroid_support_v7_widget_RecyclerView_Landroid_view_View_FFIZ, "onDraw", canvas, recyclerView, view, dX, dY, actionState, isCurrentlyActive);
 		}
 
 		static Delegate GetOnDrawOver_Landroid_graphics_Canvas_Landroid_support_v7_widget_RecyclerView_Landroid_view_View_FFIZHandler ()
@@ -87,15 +87,15 @@ namespace Android.Support.V7.Widget.Helper {
 			return JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, IntPtr, IntPtr, float, float, int, bool>) n_OnDrawOver_Landroid_graphics_Canvas_Landroid_support_v7_widget_RecyclerView_Landroid_view_View_FFIZ);
 		}
 
-		static void n_OnDrawOver_Landroid_graphics_Canvas_Landroid_support_v7_widget_RecyclerView_Landroid_view_View_FFIZ (IntPtr jnienv, IntPtr native__this, IntPtr native_cValue, IntPtr native_recyclerView, IntPtr native_view, float dX, float dY, int actionState, bool isCurrentlyActive)
+		static void n_OnDrawOver_Landroid_graphics_Canvas_Landroid_support_v7_widget_RecyclerView_Landroid_view_View_FFIZ (IntPtr jnienv, IntPtr native__this, IntPtr native_canvas, IntPtr native_recyclerView, IntPtr native_view, float dX, float dY, int actionState, bool isCurrentlyActive)
 		{
-			Wrap<IItemTouchUIUtil> (native__this).OnDrawOver (Wrap<global::Android.Graphics.Canvas> (native_cValue), Wrap<global::Android.Support.V7.Widget.RecyclerView> (native_recyclerView), Wrap<global::Android.Views.View> (native_view), dX, dY, actionState, isCurrentlyActive);
+			Wrap<IItemTouchUIUtil> (native__this).OnDrawOver (Wrap<global::Android.Graphics.Canvas> (native_canvas), Wrap<global::Android.Support.V7.Widget.RecyclerView> (native_recyclerView), Wrap<global::Android.Views.View> (native_view), dX, dY, actionState, isCurrentlyActive);
 		}
 
 		IntPtr id_onDrawOver_Landroid_graphics_Canvas_Landroid_support_v7_widget_RecyclerView_Landroid_view_View_FFIZ;
-		public void OnDrawOver (global::Android.Graphics.Canvas cValue, global::Android.Support.V7.Widget.RecyclerView recyclerView, global::Android.Views.View view, float dX, float dY, int actionState, bool isCurrentlyActive)
+		public void OnDrawOver (global::Android.Graphics.Canvas canvas, global::Android.Support.V7.Widget.RecyclerView recyclerView, global::Android.Views.View view, float dX, float dY, int actionState, bool isCurrentlyActive)
 		{
-			CallDraw (ref id_onDrawOver_Landroid_graphics_Canvas_Landroid_support_v7_widget_RecyclerView_Landroid_view_View_FFIZ, "onDrawOver", cValue, recyclerView, view, dX, dY, actionState, isCurrentlyActive);
+			CallDraw (ref id_onDrawOver_Landroid_graphics_Canvas_Landroid_support_v7_widget_RecyclerView_Landroid_view_View_FFIZ, "onDrawOver", canvas, recyclerView, view, dX, dY, actionState, isCurrentlyActive);
 		}
 
 		static Delegate GetOnSelected_Landroid_view_View_Handler ()
