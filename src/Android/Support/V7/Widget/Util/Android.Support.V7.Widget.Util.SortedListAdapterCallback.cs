@@ -60,7 +60,7 @@ namespace Android.Support.V7.Widget.Util {
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// A null adapter is passed to Java as a null reference rather than throwing.
-				__args [0] = new JniArgumentValue ((adapter == null) ? IntPtr.Zero : ((global::Java.Lang.Object) adapter).Handle);
+				__args [0] = new JniArgumentValue ((adapter == null) ? IntPtr.Zero : adapter.Handle);
 				// For a managed subclass, the Java object is created for the derived runtime type
 				// in two steps: StartCreateInstance allocates it and the handle is attached, then
 				// FinishCreateInstance runs the Java constructor with the same argument.
@@ -107,8 +107,7 @@ namespace Android.Support.V7.Widget.Util {
 		/// </summary>
 		static void n_OnChanged_II (IntPtr jnienv, IntPtr native__this, int position, int count)
 		{
-			global::Android.Support.V7.Widget.Util.SortedListAdapterCallback __this = global::Java.Lang.Object.GetObject<global::Android.Support.V7.Widget.Util.SortedListAdapterCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			__this.OnChanged (position, count);
+			global::Java.Lang.Object.GetObject<global::Android.Support.V7.Widget.Util.SortedListAdapterCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer).OnChanged (position, count);
 		}
 #pragma warning restore 0169
 
@@ -153,8 +152,7 @@ namespace Android.Support.V7.Widget.Util {
 		/// </summary>
 		static void n_OnInserted_II (IntPtr jnienv, IntPtr native__this, int position, int count)
 		{
-			global::Android.Support.V7.Widget.Util.SortedListAdapterCallback __this = global::Java.Lang.Object.GetObject<global::Android.Support.V7.Widget.Util.SortedListAdapterCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			__this.OnInserted (position, count);
+			global::Java.Lang.Object.GetObject<global::Android.Support.V7.Widget.Util.SortedListAdapterCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer).OnInserted (position, count);
 		}
 #pragma warning restore 0169
 
@@ -198,8 +196,7 @@ namespace Android.Support.V7.Widget.Util {
 		/// </summary>
 		static void n_OnMoved_II (IntPtr jnienv, IntPtr native__this, int fromPosition, int toPosition)
 		{
-			global::Android.Support.V7.Widget.Util.SortedListAdapterCallback __this = global::Java.Lang.Object.GetObject<global::Android.Support.V7.Widget.Util.SortedListAdapterCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			__this.OnMoved (fromPosition, toPosition);
+			global::Java.Lang.Object.GetObject<global::Android.Support.V7.Widget.Util.SortedListAdapterCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer).OnMoved (fromPosition, toPosition);
 		}
 #pragma warning restore 0169
 
@@ -242,8 +239,7 @@ namespace Android.Support.V7.Widget.Util {
 		/// </summary>
 		static void n_OnRemoved_II (IntPtr jnienv, IntPtr native__this, int position, int count)
 		{
-			global::Android.Support.V7.Widget.Util.SortedListAdapterCallback __this = global::Java.Lang.Object.GetObject<global::Android.Support.V7.Widget.Util.SortedListAdapterCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			__this.OnRemoved (position, count);
+			global::Java.Lang.Object.GetObject<global::Android.Support.V7.Widget.Util.SortedListAdapterCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer).OnRemoved (position, count);
 		}
 #pragma warning restore 0169
 
