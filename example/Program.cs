@@ -1,5 +1,5 @@
 /*
- * The example: does the host's part for each job of the binding, on the stand-in host in stubs/,
+ * The example: does the host's part for each use of the binding, on the stand-in host in stubs/,
  * and prints what the Java side and the C# side received.
  */
 using System;
@@ -59,10 +59,10 @@ namespace Example {
 		static void Main ()
 		{
 			System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
-			// Job 2: a C# callback around a C# adapter tells the Java adapter of each change.
+			// A C# callback around a C# adapter tells the Java adapter of each change.
 			var adapter = new MyAdapter ();
 			var callback = new MyCallback (adapter);
-			Console.WriteLine ("Job 2: OnInserted (0, 2), OnChanged (1, 3), OnMoved (4, 1), OnRemoved (2, 1) on a C# callback");
+			Console.WriteLine ("OnInserted (0, 2), OnChanged (1, 3), OnMoved (4, 1), OnRemoved (2, 1) on a C# callback");
 			callback.OnInserted (0, 2);
 			callback.OnChanged (1, 3);
 			callback.OnMoved (4, 1);
@@ -70,15 +70,15 @@ namespace Example {
 			Show ("  and the Java adapter:", adapter.Handle);
 			Console.WriteLine ("  a callback with a null adapter has handle @" + new MyCallback (null).Handle);
 
-			// Job 3: Java calls the C# callback; its overrides run, and their base calls reach Java.
+			// Java calls the C# callback; its overrides run, and their base calls reach Java.
 			int before = JavaVM.Calls.Count;
-			Console.WriteLine ("Job 3: Java calls onInserted (5, 3) and onMoved (6, 0) on the C# callback");
+			Console.WriteLine ("Java calls onInserted (5, 3) and onMoved (6, 0) on the C# callback");
 			JavaVM.Call (callback.Handle, "onInserted", "(II)V", 5, 3);
 			JavaVM.Call (callback.Handle, "onMoved", "(II)V", 6, 0);
 			foreach (var call in JavaVM.Calls.Skip (before))
 				Console.WriteLine ("  Java received " + call);
 
-			// Job 4: a callback made in Java, around a Java adapter, wrapped and called from C#.
+			// A callback made in Java, around a Java adapter, wrapped and called from C#.
 			var javaAdapter = JavaVM.New ("android/support/v7/widget/RecyclerView$Adapter", "()V");
 			var made = JavaVM.New ("android/support/v7/widget/util/SortedListAdapterCallback", "(Landroid/support/v7/widget/RecyclerView$Adapter;)V", javaAdapter);
 			var wrapped = Java.Lang.Object.GetObject<SortedListAdapterCallback> (made, JniHandleOwnership.DoNotTransfer);
@@ -86,9 +86,9 @@ namespace Example {
 			wrapped.OnChanged (8, 2);
 			wrapped.OnMoved (9, 3);
 			wrapped.OnRemoved (1, 4);
-			Show ("Job 4: a Java callback wrapped as " + wrapped.GetType ().Name + ", OnInserted (7, 1), OnChanged (8, 2), OnMoved (9, 3), OnRemoved (1, 4)", javaAdapter);
+			Show ("A Java callback wrapped as " + wrapped.GetType ().Name + ", OnInserted (7, 1), OnChanged (8, 2), OnMoved (9, 3), OnRemoved (1, 4)", javaAdapter);
 
-			// Job 5: a Java ItemTouchUIUtil wrapped and called from C#.
+			// A Java ItemTouchUIUtil wrapped and called from C#.
 			var canvas = new Canvas ();
 			var view = new View ();
 			var recyclerView = Java.Lang.Object.GetObject<RecyclerView> (JavaVM.New ("android/support/v7/widget/RecyclerView", "()V"), JniHandleOwnership.DoNotTransfer);
@@ -97,20 +97,20 @@ namespace Example {
 			util.OnDraw (canvas, recyclerView, view, 1.5f, -2f, 2, true);
 			util.OnDrawOver (canvas, null, view, 0.25f, 4f, 1, false);
 			util.ClearView (view);
-			Show ($"Job 5: a Java ItemTouchUIUtil wrapped as {util.GetType ().Name}, called with {Of (canvas)}, {Of (recyclerView)} (then null), {Of (view)}", util.Handle);
+			Show ($"A Java ItemTouchUIUtil wrapped as {util.GetType ().Name}, called with {Of (canvas)}, {Of (recyclerView)} (then null), {Of (view)}", util.Handle);
 
-			// Job 6: Java calls a C# IItemTouchUIUtil.
+			// Java calls a C# IItemTouchUIUtil.
 			const string draw = "(Landroid/graphics/Canvas;Landroid/support/v7/widget/RecyclerView;Landroid/view/View;FFIZ)V";
 			var mine = new MyUtil ();
-			Console.WriteLine ("Job 6: Java calls a C# ItemTouchUIUtil");
+			Console.WriteLine ("Java calls a C# ItemTouchUIUtil");
 			JavaVM.Call (mine.Handle, "onSelected", "(Landroid/view/View;)V", view.Handle);
 			JavaVM.Call (mine.Handle, "onDraw", draw, canvas.Handle, recyclerView.Handle, view.Handle, 3f, 0.5f, 1, true);
 			JavaVM.Call (mine.Handle, "onDrawOver", draw, canvas.Handle, IntPtr.Zero, view.Handle, -1f, 2.5f, 0, false);
 			JavaVM.Call (mine.Handle, "clearView", "(Landroid/view/View;)V", view.Handle);
 
-			// Job 7: the runtime maps a Java BuildConfig object to its managed type by the registrations.
+			// The runtime maps a Java BuildConfig object to its managed type by the registrations.
 			var config = Java.Lang.Object.GetObject<Java.Lang.Object> (JavaVM.New ("android/support/v7/recyclerview/BuildConfig", "()V"), JniHandleOwnership.DoNotTransfer);
-			Console.WriteLine ("Job 7: a Java BuildConfig wrapped as " + config.GetType ().FullName);
+			Console.WriteLine ("A Java BuildConfig wrapped as " + config.GetType ().FullName);
 			Console.WriteLine ("  android/support/v7/recyclerview/R maps to " + Of (TypeManager.GetJavaToManagedType ("android/support/v7/recyclerview/R")));
 		}
 	}

@@ -1,5 +1,5 @@
 /*
- * One short test a job of ../shared/jobs.md, on the stand-in host in stubs/.
+ * The binding's tests, one for each use, on the stand-in host in stubs/.
  */
 using System;
 using System.Collections.Generic;
@@ -42,7 +42,7 @@ namespace Tests {
 			Ran.Add (new object [] { "OnDrawOver", c, recyclerView, view, dX, dY, actionState, isCurrentlyActive });
 	}
 
-	public class JobTests {
+	public class BindingTests {
 		const string Draw = "(Landroid/graphics/Canvas;Landroid/support/v7/widget/RecyclerView;Landroid/view/View;FFIZ)V";
 		readonly Canvas canvas = new Canvas ();
 		readonly View view = new View ();
@@ -54,14 +54,14 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job1_AssemblyHasTheNameTheConnectorsName ()
+		public void AssemblyHasTheNameTheConnectorsName ()
 		{
 			var connector = typeof (IItemTouchUIUtil).GetMethod ("ClearView").GetCustomAttribute<RegisterAttribute> ().Connector;
 			Assert.EndsWith (", " + typeof (SortedListAdapterCallback).Assembly.GetName ().Name, connector);
 		}
 
 		[Fact]
-		public void Job2_CSharpCallbackTellsTheJavaAdapter ()
+		public void CSharpCallbackTellsTheJavaAdapter ()
 		{
 			var adapter = new MyAdapter ();
 			var callback = new MyCallback (adapter);
@@ -74,7 +74,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job3_JavaCallRunsTheOverrideAndItsBase ()
+		public void JavaCallRunsTheOverrideAndItsBase ()
 		{
 			var adapter = new MyAdapter ();
 			var callback = new MyCallback (adapter);
@@ -85,7 +85,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job4_WrappedJavaCallbackReachesTheJavaObject ()
+		public void WrappedJavaCallbackReachesTheJavaObject ()
 		{
 			var adapter = JavaVM.New ("android/support/v7/widget/RecyclerView$Adapter", "()V");
 			var handle = JavaVM.New ("android/support/v7/widget/util/SortedListAdapterCallback", "(Landroid/support/v7/widget/RecyclerView$Adapter;)V", adapter);
@@ -97,7 +97,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job5_WrappedJavaItemTouchUIUtilReceivesEachCall ()
+		public void WrappedJavaItemTouchUIUtilReceivesEachCall ()
 		{
 			var util = Java.Lang.Object.GetObject<IItemTouchUIUtil> (JavaVM.New ("android/support/v7/widget/helper/ItemTouchUIUtilImpl", "()V"), JniHandleOwnership.DoNotTransfer);
 			util.OnSelected (view);
@@ -110,7 +110,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job6_JavaCallsReachTheCSharpItemTouchUIUtil ()
+		public void JavaCallsReachTheCSharpItemTouchUIUtil ()
 		{
 			var util = new MyUtil ();
 			JavaVM.Call (util.Handle, "onSelected", "(Landroid/view/View;)V", view.Handle);
@@ -126,7 +126,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void Job7_RegistrationsMapBuildConfigAndNoOtherName ()
+		public void RegistrationsMapBuildConfigAndNoOtherName ()
 		{
 			var config = Java.Lang.Object.GetObject<Java.Lang.Object> (JavaVM.New ("android/support/v7/recyclerview/BuildConfig", "()V"), JniHandleOwnership.DoNotTransfer);
 			Assert.IsType<Android.Support.V7.RecyclerView.BuildConfig> (config);
